@@ -352,7 +352,7 @@ public GameObject CycleOrange;
 
 	public void LevelSelection (int LevelNum)
 	{
-		Level = LevelNum;
+		GameMenu.Level = LevelNum;
 		Application.LoadLevel ("GamePlay");
 	}
 }

@@ -39,9 +39,7 @@ public class OpponentsScript : MonoBehaviour {
 		if(obj.gameObject.tag=="EndPoint")
 		{
 			print ("EndPoint");
-			// The tag was just checked as "EndPoint", so this branch never runs and LevleFailed is
-			// never invoked from here.
-			if(obj.gameObject.tag=="Opponent1")
+			if(gameObject.tag=="Opponent1")
 			{
 				
 				Invoke("LevleFailed",1f);

@@ -98,6 +98,16 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
+	public void LevelSelectionFromALevelReloadsAtThatLevel()
+	{
+		Race(2);
+		Play("GamePlay LevelSelection 5", "wait 3.1");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.True(On("Start5"));
+		Assert.Equal("40", Says("Timer"));
+	}
+
+	[Fact]
 	public void ReachingTheEndWinsAndSavesPointsAndTheNextLevel()
 	{
 		Open(("totalScore", 120));
@@ -148,6 +158,19 @@ public class GamePlayTests : GameTest
 		Assert.True(On("Canvas"));
 		Assert.False(shake.enabled);
 		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void Rival1FinishingFirstShowsTheFailPanelASecondLater()
+	{
+		Race(1);
+		TakeLog();
+		Play("hit Opponent1 EndPoint", "wait 0.9");
+		Assert.False(On("GameFailed"));
+		Play("wait 0.2");
+		Assert.True(On("GameFailed"));
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("Heyzap interstitial shown", TakeLog());
 	}
 
 	[Fact]
