@@ -1,28 +1,26 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Xunit;
 
 public class AdsTests : GameTest
 {
+	static readonly string[] Names = { "Unity Ads", "Heyzap", "AdMob", "AppLovin", "StartApp" };
+
 	/// <summary>
 	/// Calls the waterfall until it shows nothing, emptying each network once it has shown.
 	/// </summary>
 	List<string> Order(Action waterfall)
 	{
+		foreach (AdNetwork network in Networks)
+			network.NoFill = false;
 		List<string> shown = new List<string>();
 		TakeLog();
-		for (waterfall(); TakeLog().Trim() is string ad && ad != ""; waterfall())
+		for (waterfall(); TakeLog().Replace(" interstitial shown", "").Trim() is string ad && ad != ""; waterfall())
 		{
-			shown.Add(ad.Replace(" interstitial shown", ""));
-			Networks.First(network => network.Ready && ad.StartsWith(NameOf(network))).NoFill = true;
+			shown.Add(ad);
+			Networks[Array.IndexOf(Names, ad)].NoFill = true;
 		}
 		return shown;
-	}
-
-	static string NameOf(AdNetwork network)
-	{
-		return new[] { "Unity Ads", "Heyzap", "AdMob", "AppLovin", "StartApp" }[Array.IndexOf(Networks, network)];
 	}
 
 	[Fact]
@@ -31,11 +29,7 @@ public class AdsTests : GameTest
 		Open();
 		AdsManager ads = AdsManager.Instance;
 		Assert.Equal(new[] { "Unity Ads", "Heyzap", "AdMob", "AppLovin", "StartApp" }, Order(ads.PauseAd_Unity_Heyzapp_admob_applovin_Startapp));
-		foreach (AdNetwork network in Networks)
-			network.NoFill = false;
 		Assert.Equal(new[] { "Unity Ads", "AdMob", "AppLovin", "StartApp" }, Order(ads.CompleteAd_Unity_Admob_Applovin_StartAppIntertitial));
-		foreach (AdNetwork network in Networks)
-			network.NoFill = false;
 		Assert.Equal(new[] { "Heyzap", "AdMob", "Unity Ads", "AppLovin", "StartApp" }, Order(ads.FailAd_Heyzapp_Admob_Unity_Applovin_Startapp));
 	}
 
