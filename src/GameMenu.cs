@@ -508,8 +508,8 @@ public class GameMenu : MonoBehaviour
 			MenuPenal.SetActive(false);
 			AdsRemoveBtn.SetActive(false);
 			ExitPenal.SetActive(false);
-			AdsManager.Instance.Nativealargedestroy();
 		}
+		AdsManager.Instance.Nativealargedestroy();
 	}
 	/// <summary>
 	/// Called with either level list open. It returns to mode selection from both.

@@ -157,9 +157,9 @@ public GameObject CycleOrange;
 		// Set every frame so the screen does not dim during a race.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
-		// Escape toggles pause; the second check needs ispause already set, so one press does only
-		// one of the two.
-		if (Input.GetKeyDown (KeyCode.Escape) && !ispause) {
+		// Escape toggles pause, but does not pause over a result panel; the second check needs
+		// ispause already set, so one press does only one of the two.
+		if (Input.GetKeyDown (KeyCode.Escape) && !ispause && !GameComplete.activeSelf && !GameFailed.activeSelf && !GameFailed1.activeSelf && !TimeupFail.activeSelf) {
 			Pause ();
 		} else if (Input.GetKeyDown (KeyCode.Escape) && ispause) {
 			Resume ();

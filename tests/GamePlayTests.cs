@@ -125,6 +125,9 @@ public class GamePlayTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelLock2"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Contains("Unity Ads interstitial shown", TakeLog());
+		Play("key Escape", "key Escape");
+		Assert.False(On("GamePause") || On("HUD"));
+		Assert.Equal(0f, Time.timeScale);
 	}
 
 	[Fact]
