@@ -101,7 +101,7 @@ public class GameMenu : MonoBehaviour
 
 		// Saved value 0 means music on, so a first run with no key starts with music on. The
 		// "music" button writes 1 for off.
-		IsMusicOn = (PlayerPrefs.GetInt("music") == 0) ? true : false;
+		IsMusicOn = PlayerPrefs.GetInt("music") == 0;
 		if (IsMusicOn)
 		{
 			musicOn.SetActive(true);

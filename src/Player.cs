@@ -184,7 +184,7 @@ public class Player : MonoBehaviour
 
             // Integer Random.Range excludes its upper bound, so this always picks FireWorks[1];
             // the array needs at least two entries.
-            GameObject newFireworks = Instantiate(FireWorks[UnityEngine.Random.Range(1, 2)], obj.transform.position, obj.transform.rotation) as GameObject;
+            Instantiate(FireWorks[UnityEngine.Random.Range(1, 2)], obj.transform.position, obj.transform.rotation);
             GameObject.FindGameObjectWithTag("MainCamera").GetComponent<BikeCamera>().enabled = false;
             Camera.SetActive(true);
             
