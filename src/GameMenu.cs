@@ -14,7 +14,7 @@ public class GameMenu : MonoBehaviour
 	/// Starts at -1, a value VN never takes, so the first VehicleSelection call always draws the
 	/// panel.
 	/// </summary>
-	int VN2 = -1;
+	int drawnVN = -1;
 
 	public GameObject musicOn, musicOff;
 	public static bool IsMusicOn;
@@ -592,7 +592,7 @@ public class GameMenu : MonoBehaviour
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.superherocycle.ridinggame ");
 	}
 	/// <summary>
-	/// Shows the bike whose 1-based index is VN and its matching performance panel. VN2 holds the
+	/// Shows the bike whose 1-based index is VN and its matching performance panel. drawnVN holds the
 	/// last index drawn, so the panel is only redrawn when VN changes, not on every frame. The
 	/// vehicles and performance arrays need five entries, index 0 to 4. At VN 1 only the right
 	/// arrow (vehiclesnNavBtn[1]) is shown, at VN 5 only the left arrow (vehiclesnNavBtn[0]), and
@@ -600,7 +600,7 @@ public class GameMenu : MonoBehaviour
 	/// </summary>
 	void VehicleSelection()
 	{
-		if (VN == 1 && VN != VN2)
+		if (VN == 1 && VN != drawnVN)
 		{
 			vehicles[0].SetActive(true);
 			vehicles[1].SetActive(false);
@@ -613,13 +613,13 @@ public class GameMenu : MonoBehaviour
 			performance[2].SetActive(false);
 			performance[3].SetActive(false);
 			performance[4].SetActive(false);
-			VN2 = VN;
+			drawnVN = VN;
 
 
 			vehiclesnNavBtn[1].SetActive(true);
 			vehiclesnNavBtn[0].SetActive(false);
 		}
-		else if (VN == 2 && VN != VN2)
+		else if (VN == 2 && VN != drawnVN)
 		{
 			vehicles[0].SetActive(false);
 			vehicles[1].SetActive(true);
@@ -631,12 +631,12 @@ public class GameMenu : MonoBehaviour
 			performance[2].SetActive(false);
 			performance[3].SetActive(false);
 			performance[4].SetActive(false);
-			VN2 = VN;
+			drawnVN = VN;
 			vehiclesnNavBtn[1].SetActive(true);
 			vehiclesnNavBtn[0].SetActive(true);
 
 		}
-		else if (VN == 3 && VN != VN2)
+		else if (VN == 3 && VN != drawnVN)
 		{
 			vehicles[0].SetActive(false);
 			vehicles[1].SetActive(false);
@@ -648,12 +648,12 @@ public class GameMenu : MonoBehaviour
 			performance[2].SetActive(true);
 			performance[3].SetActive(false);
 			performance[4].SetActive(false);
-			VN2 = VN;
+			drawnVN = VN;
 			vehiclesnNavBtn[1].SetActive(true);
 			vehiclesnNavBtn[0].SetActive(true);
 
 		}
-		else if (VN == 4 && VN != VN2)
+		else if (VN == 4 && VN != drawnVN)
 		{
 			vehicles[0].SetActive(false);
 			vehicles[1].SetActive(false);
@@ -665,12 +665,12 @@ public class GameMenu : MonoBehaviour
 			performance[2].SetActive(false);
 			performance[3].SetActive(true);
 			performance[4].SetActive(false);
-			VN2 = VN;
+			drawnVN = VN;
 			vehiclesnNavBtn[1].SetActive(true);
 			vehiclesnNavBtn[0].SetActive(true);
 
 		}
-		else if (VN == 5 && VN != VN2)
+		else if (VN == 5 && VN != drawnVN)
 		{
 			vehicles[0].SetActive(false);
 			vehicles[1].SetActive(false);
@@ -684,7 +684,7 @@ public class GameMenu : MonoBehaviour
 			performance[3].SetActive(false);
 			performance[4].SetActive(true);
 
-			VN2 = VN;
+			drawnVN = VN;
 			vehiclesnNavBtn[1].SetActive(false);
 			vehiclesnNavBtn[0].SetActive(true);
 		}

@@ -21,7 +21,7 @@ public GameObject controller;
 /// <summary>
 /// Pre-race countdown in seconds; it counts down to "GO" before rivals start.
 /// </summary>
-float timer2=3f;
+float countdown=3f;
 public bool go;
 public static int Level;
 bool ispause;
@@ -102,7 +102,7 @@ public GameObject CycleOrange;
             timer = 100;
         }
         isnext = false;
-      timer2 = 3f;
+      countdown = 3f;
 
 		Time.timeScale = 1f;
 		// The HUD stays hidden until the countdown finishes and the rivals are released.
@@ -169,16 +169,16 @@ public GameObject CycleOrange;
 
 		// From 3 down to 1 the digit is shown; "F0" rounds, so the display reads 3, 2, 1 and not
 		// 2, 1, 0.
-		if (timer2>=1f) {
+		if (countdown>=1f) {
 			
-			timer2 -= Time.deltaTime;
-			text2.text = timer2.ToString ("F0");
+			countdown -= Time.deltaTime;
+			text2.text = countdown.ToString ("F0");
 
 		}
-		else if(timer2>=0f && timer2<1f){
+		else if(countdown>=0f && countdown<1f){
 
 			
-			timer2 -= Time.deltaTime;
+			countdown -= Time.deltaTime;
 			text2.text = "GO";
 			go = true;
 		}
